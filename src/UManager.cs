@@ -110,14 +110,14 @@ namespace RandomUnit
         {
             LandfallUnitDatabase db = LandfallUnitDatabase.GetDatabase();
             if (gameObject.GetComponent<WeaponItem>())
-                UManager.SetWeapon(base.gameObject, 
+                UManager.SetWeapon(gameObject, 
                     gameObject.GetComponent<MeleeWeapon>(), 
                     gameObject.GetComponent<RangeWeapon>(), 
                     gameObject.transform.root.gameObject.GetComponent<Unit>(), 
                     gameObject.transform.root.gameObject.GetComponent<Unit>().data.team, 
                     db);
             if (gameObject.GetComponent<ProjectileHit>())
-                UManager.SetProjectile(base.gameObject, gameObject.GetComponent<ProjectileHit>(), db);
+                UManager.SetProjectile(gameObject, gameObject.GetComponent<ProjectileHit>(), db);
             if (gameObject.GetComponent<Unit>())
                 UManager.SetUnits(gameObject.GetComponent<Unit>(), db);
             if (gameObject.GetComponent<SpecialAbility>())
@@ -133,7 +133,7 @@ namespace RandomUnit
                 for (int i = 0; i < lgs.Count; i++)
                     if (gameObject.name == lgs[i].name + "(Clone)")
                         len = lgs.IndexOf(lgs[i]);
-                UManager.SetCombatMove(base.gameObject, 
+                UManager.SetCombatMove(gameObject, 
                     gameObject.transform.root.gameObject.GetComponent<Unit>(), 
                     gameObject.transform.root.gameObject.GetComponent<Unit>().data.team, 
                     len, db);
@@ -149,7 +149,7 @@ namespace RandomUnit
                 for (int i = 0; i < lgs.Count; i++)
                     if (gameObject.name == lgs[i].name + "(Clone)")
                         len = lgs.IndexOf(lgs[i]);
-                UManager.SetClothes(base.gameObject, 
+                UManager.SetClothes(gameObject, 
                     gameObject.GetComponent<CharacterItem>(), 
                     gameObject.transform.root.gameObject.GetComponent<Unit>(), 
                     gameObject.transform.root.gameObject.GetComponent<Unit>().data.team, 
