@@ -123,20 +123,20 @@ namespace RandomUnit
             if (gameObject.GetComponent<SpecialAbility>())
             {
                 // Finds this move's index among the blueprint's children by matching Unity's
-                // "(Clone)" name suffix; with no match, len stays 0, and with duplicate names,
+                // "(Clone)" name suffix; with no match, index stays 0, and with duplicate names,
                 // IndexOf returns the first.
                 GameObject[] gs = gameObject.transform.root.gameObject.GetComponent<Unit>().unitBlueprint.objectsToSpawnAsChildren;
                 List<GameObject> lgs = new List<GameObject>();
                 for (int i = 0; i < gs.Length; i++)
                     lgs.Add(gs[i]);
-                int len = 0;
+                int index = 0;
                 for (int i = 0; i < lgs.Count; i++)
                     if (gameObject.name == lgs[i].name + "(Clone)")
-                        len = lgs.IndexOf(lgs[i]);
+                        index = lgs.IndexOf(lgs[i]);
                 UManager.SetCombatMove(gameObject, 
                     gameObject.transform.root.gameObject.GetComponent<Unit>(), 
                     gameObject.transform.root.gameObject.GetComponent<Unit>().data.team, 
-                    len, db);
+                    index, db);
             }
             if (gameObject.GetComponent<PropItem>())
             {
@@ -145,15 +145,15 @@ namespace RandomUnit
                 List<GameObject> lgs = new List<GameObject>();
                 for (int i = 0; i < gs.Length; i++)
                     lgs.Add(gs[i]);
-                int len = 0;
+                int index = 0;
                 for (int i = 0; i < lgs.Count; i++)
                     if (gameObject.name == lgs[i].name + "(Clone)")
-                        len = lgs.IndexOf(lgs[i]);
+                        index = lgs.IndexOf(lgs[i]);
                 UManager.SetClothes(gameObject, 
                     gameObject.GetComponent<CharacterItem>(), 
                     gameObject.transform.root.gameObject.GetComponent<Unit>(), 
                     gameObject.transform.root.gameObject.GetComponent<Unit>().data.team, 
-                    len, db);
+                    index, db);
             }
         }
     }
