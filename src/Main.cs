@@ -15,7 +15,7 @@ namespace RandomUnit
         public LandfallUnitDatabase db;
         public void Awake()
         {
-            // 是否弹窗 is never set in the shown code, so it stays false and the box is skipped unless
+            // 是否弹窗 is never set in this mod, so it stays false and the box is skipped unless
             // something assigns it before this runs.
             if (UManager.是否弹窗)
                 MessageBox.Show("本模组为" + UManager.可修改作者 + "制作\r\n模组名字为" + UManager.可修改模组名字, "SLMA",
